@@ -134,8 +134,7 @@ namespace Fdt.InteractionManagement.Interactors.MethodInteractors
 
         private void Begin(string jobName, Func<IAsyncResult> begin)
         {
-            IAsyncResult wrappedAsyncResult = _invokeJobHandler.Invoke(jobName, begin);
-            _wrappedAsyncResult = wrappedAsyncResult;
+            _wrappedAsyncResult = _invokeJobHandler.Invoke(jobName, begin);
         }
 
         /// <summary>
