@@ -97,7 +97,12 @@ namespace Fdt.ClrExtension.Common.ObjectManagement
         {
             try
             {
-                object localObject = GetLocalObject(target);
+                object localObject = GetLocalObject(target.ObjectId);
+                if (localObject == null)
+                {
+                    throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "No local object has the id {0}.", target.ObjectId), "target");
+                }
+
                 Type type = TypeParser.GetType(interfaceName);
                 MethodInfo method = new[] { type }.Concat(type.GetInterfaces()).SelectMany(candidate => candidate.GetMethods()).FirstOrDefault(
                     candidate => candidate.Name == memberName && candidate.GetParameters().Select(parameter => parameter.ParameterType.AssemblyQualifiedName).SequenceEqual(parameterTypes));
@@ -235,15 +240,7 @@ namespace Fdt.ClrExtension.Common.ObjectManagement
             }
 
             ObjectReference objectReference = carrier.ResolveObjectReference();
-            lock (_lock)
-            {
-                if (_localObjects.TryGetValue(objectReference.ObjectId, out var local))
-                {
-                    return local.Instance;
-                }
-            }
-
-            return GetOrAddRemoteObject(objectReference);
+            return GetLocalObject(objectReference.ObjectId) ?? GetOrAddRemoteObject(objectReference);
         }
 
         #endregion
@@ -256,16 +253,14 @@ namespace Fdt.ClrExtension.Common.ObjectManagement
                 || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ProgressCallback<>));
         }
 
-        private object GetLocalObject(ObjectReference target)
+        /// <summary>
+        /// The local object handed out under the id; null for an id this table did not hand out.
+        /// </summary>
+        private object GetLocalObject(string objectId)
         {
             lock (_lock)
             {
-                if (_localObjects.TryGetValue(target.ObjectId, out var local) == false)
-                {
-                    throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "No local object has the id {0}.", target.ObjectId), "target");
-                }
-
-                return local.Instance;
+                return _localObjects.TryGetValue(objectId, out var local) ? local.Instance : null;
             }
         }
 
