@@ -59,6 +59,7 @@ namespace Fdt.Tests
                 Assert.IsType(callback, ((CallbackProxyBase)create(callback)).CreateDelegate());
             }
 
+            Assert.IsType<DtmUiMessagingRemoteProxy>(create(typeof(IDtmUiMessaging)));
             Assert.IsType<EnumerableProxy<string, IReporting>>(create(typeof(IEnumerable<KeyValuePair<string, IReporting>>)));
             Assert.IsType<EnumeratorProxy<string, IReporting>>(create(typeof(IEnumerator<KeyValuePair<string, IReporting>>)));
             foreach (Type unsupported in new[] { typeof(IDisposable), typeof(IEnumerable<string>) })
@@ -197,7 +198,7 @@ namespace Fdt.Tests
         }
 
         [Fact]
-        public void KeyValueEnumerationGivesKeysAsTheyAreAndValuesAsProxies()
+        public void KeyValueEnumerationGivesKeysAndPlainValuesAsTheyAreAndObjectValuesAsProxies()
         {
             var reporting = RecordingFake.For(typeof(IReporting));
             var pairs = Proxy<IEnumerable<KeyValuePair<string, IReporting>>>(new Dictionary<string, IReporting> { { "report", (IReporting)reporting } });
@@ -206,6 +207,9 @@ namespace Fdt.Tests
             Assert.Equal("report", pair.Key);
             Assert.IsType<ReportingRemoteProxy>(pair.Value);
             Assert.Same(reporting, GoneHome(pair.Value, typeof(IReporting)));
+
+            var counts = Proxy<IEnumerable<KeyValuePair<string, int>>>(new Dictionary<string, int> { { "count", 3 } });
+            Assert.Equal(new KeyValuePair<string, int>("count", 3), Assert.Single(counts));
         }
 
         [Fact]

@@ -79,7 +79,7 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
 
     /// <summary>
     /// Resolves the carried key and turns a value passed as an object reference into a local proxy;
-    /// any other kind of value is left as default(TValue).
+    /// any other kind of value is taken as it is carried.
     /// </summary>
     private KeyValuePair<TKey, TValue> ProcessCurrent(KeyValuePairCarrier current)
     {
@@ -96,6 +96,10 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
           {
             value = (TValue) o;
           }
+        }
+        else
+        {
+          value = (TValue) ParameterCarrier.Resolve(p);
         }
       }
 

@@ -139,7 +139,7 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
             }
             else if (objectInterfaceType == typeof(global::Fdt.Dtm.IDtmUiMessaging))
             {
-                rmo = new DtmUiMessagingJsonRemoteProxy(objectReference, managedObjectTable, remoteInvocation);
+                rmo = new DtmUiMessagingRemoteProxy(objectReference, managedObjectTable, remoteInvocation);
             }
             else if (objectInterfaceType == typeof(global::Fdt.Frame.IFrame))
             {
