@@ -14,11 +14,6 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
   internal class DtmUiMessagingJsonRemoteProxy : DtmUiMessagingRemoteProxy, IDtmUiMessagingJson
   {
     #region members
-    /// <summary>
-    /// Separate from the base class lock, so the base events and these two are guarded
-    /// independently.
-    /// </summary>
-    private readonly object _eventHandlerLock = new object();
     Action<FdtFitsDataSubSetInfo[]> _transactionCommittedJson;
     Action<DtmWebUiMessage[]> _dtmSpecificEventOccuredJson;
     #endregion

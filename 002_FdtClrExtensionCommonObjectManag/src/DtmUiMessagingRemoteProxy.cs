@@ -10,10 +10,10 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
   {
     #region members
     /// <summary>
-    /// One lock for all four handler fields, so the keep-alive or collection decision always sees a
-    /// consistent set of subscribers.
+    /// One lock for all handler fields, a derived proxy's too, so the keep-alive or collection
+    /// decision always sees a consistent set of subscribers.
     /// </summary>
-    private readonly object _eventHandlerLock = new object();
+    protected readonly object _eventHandlerLock = new object();
     TransactionStartedEventHandler _transactionStarted;
     TransactionCommittedEventHandler _transactionCommitted;
     TransactionClosedEventHandler _transactionClosed;
