@@ -258,17 +258,17 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
                 objectInterfaceType.GetGenericTypeDefinition() == typeof(IEnumerable<>))
             {
                 // check if T in IEnumerable<T> is a key-value pair type
-                Type type1 = objectInterfaceType.GetGenericArguments()[0];
+                Type elementType = objectInterfaceType.GetGenericArguments()[0];
                 // Only sequences of KeyValuePair get a proxy. For example,
                 // IEnumerable<KeyValuePair<string,int>> builds EnumerableProxy<string,int>, while
                 // IEnumerable<string> leaves rmo null and ends in the ArgumentException below.
-                if (type1.IsGenericType && type1.GetGenericTypeDefinition() == typeof(KeyValuePair<,>))
+                if (elementType.IsGenericType && elementType.GetGenericTypeDefinition() == typeof(KeyValuePair<,>))
                 {
                     // The key and value type arguments are passed on unchanged. The constructor is
                     // found by reflection, so EnumerableProxy must keep a public constructor
                     // taking exactly these three arguments in this order.
                     rmo = (RemoteProxyBase)Activator.CreateInstance(
-                        typeof(EnumerableProxy<,>).MakeGenericType(type1.GetGenericArguments()),
+                        typeof(EnumerableProxy<,>).MakeGenericType(elementType.GetGenericArguments()),
                         new object[] { objectReference, managedObjectTable, remoteInvocation });
                 }
             }
@@ -276,13 +276,13 @@ namespace Fdt.ClrExtension.Common.ObjectManagement.RemoteProxies
                 objectInterfaceType.GetGenericTypeDefinition() == typeof(IEnumerator<>))
             {
                 // check if T in IEnumerator<T> is a key-value pair type
-                Type type1 = objectInterfaceType.GetGenericArguments()[0];
-                if (type1.IsGenericType && type1.GetGenericTypeDefinition() == typeof(KeyValuePair<,>))
+                Type elementType = objectInterfaceType.GetGenericArguments()[0];
+                if (elementType.IsGenericType && elementType.GetGenericTypeDefinition() == typeof(KeyValuePair<,>))
                 {
                     // Same rule as the enumerable branch: the generic type takes the two
                     // KeyValuePair arguments, and the constructor is bound by reflection.
                     rmo = (RemoteProxyBase)Activator.CreateInstance(
-                        typeof(EnumeratorProxy<,>).MakeGenericType(type1.GetGenericArguments()),
+                        typeof(EnumeratorProxy<,>).MakeGenericType(elementType.GetGenericArguments()),
                         new object[] { objectReference, managedObjectTable, remoteInvocation });
                 }
             }
